@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace SinDoomLauncher
+{
+    public partial class App : Application
+    {
+    }
+}
