@@ -24,7 +24,7 @@ namespace SinDoomLauncher
         /// directory.
         /// </summary>
         private static string savePath = @"launcher-data.xml";
-        private static ObservableCollection<SourcePort> SourcePorts = new ObservableCollection<SourcePort>();
+        internal static ObservableCollection<SourcePort> SourcePorts = new ObservableCollection<SourcePort>();
         private static ObservableCollection<IWAD> IWADs = new ObservableCollection<IWAD>();
         private static ObservableString GlobalParameters = new ObservableString();
         private static ObservableBool CloseLaunch = new ObservableBool();
@@ -314,7 +314,7 @@ namespace SinDoomLauncher
         /// Enforces a single selected source port. The argument builder launches the first port
         /// with Selected set.
         /// </summary>
-        private SourcePort SelectSourcePort(SourcePort _sourcePort)
+        internal SourcePort SelectSourcePort(SourcePort _sourcePort)
         {
             foreach(SourcePort sourcePort in SourcePorts)
             {
@@ -460,7 +460,7 @@ namespace SinDoomLauncher
             profileCustomParametersContainer.IsEnabled = _state;
         }
 
-        private void ToggleSourcePorts(bool _state)
+        internal void ToggleSourcePorts(bool _state)
         {
             profileSourcePorts.IsEnabled = _state;
         }

@@ -42,10 +42,8 @@ namespace SinDoomLauncher
 
             if (!_isEditing)
             {
-                _profile.SourcePorts.Add(_sourcePort);
-                _main.profileSourcePorts.SelectedItem = _main.SourcePort_Set(_profile, _sourcePort);
-                // SourcePortCount is refreshed after the Add so it matches the list length.
-                _profile.SourcePortCount = _profile.SourcePorts.Count;
+                MainWindow.SourcePorts.Add(_sourcePort);
+                _main.profileSourcePorts.SelectedItem = _main.SelectSourcePort(_sourcePort);
                 _main.ToggleSourcePorts(true);
             }
             this.Close();
