@@ -30,7 +30,8 @@ namespace SinDoomLauncher
         }
 
         /// <summary>
-        /// Stored separately from the PWADs list; nothing in this class keeps the two in step.
+        /// Stored separately from the PWADs list; only the copy constructor here keeps the two in
+        /// step.
         /// </summary>
         [XmlElement(Order = 1)]
         public int PWADCount;
@@ -39,8 +40,8 @@ namespace SinDoomLauncher
         public ObservableCollection<PWAD> PWADs = new ObservableCollection<PWAD>();
 
         /// <summary>
-        /// Stored separately from the CustomParameters list; nothing in this class keeps the two in
-        /// step.
+        /// Stored separately from the CustomParameters list; only the copy constructor here keeps
+        /// the two in step.
         /// </summary>
         [XmlElement(Order = 3)]
         public int CustomParameterCount;
@@ -349,6 +350,9 @@ namespace SinDoomLauncher
             {
                 CustomParameters.Add(new CustomParameter() { Enabled = _profile.CustomParameters[i].Enabled, Name = _profile.CustomParameters[i].Name, Parameter = _profile.CustomParameters[i].Parameter });
             }
+            // LoadData reads back as many items as the counts say.
+            PWADCount = PWADs.Count;
+            CustomParameterCount = CustomParameters.Count;
             // Backing fields are set directly, so building the copy raises no change events.
             _gamemode = _profile.GameMode;
             _map = _profile.Map;
