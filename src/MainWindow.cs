@@ -612,8 +612,13 @@ namespace SinDoomLauncher
 
                         if (profile.NetworkAddress == "")
                         {
-                            parameters.Add("-host");
-                            parameters.Add(profile.Players);
+                            // -host takes the player count as its value, so it is left out while
+                            // the count is blank.
+                            if (profile.Players != "")
+                            {
+                                parameters.Add("-host");
+                                parameters.Add(profile.Players);
+                            }
                             if (profile.NetworkPort != "")
                             {
                                 parameters.Add("-port");
@@ -832,10 +837,6 @@ namespace SinDoomLauncher
 
         private void settingsIWADAdd_Click(object sender, RoutedEventArgs e)
         {
-            // Selecting index Count points at the entry about to be added, which exists once the
-            // Add below runs.
-            settingsIWADs.SelectedIndex = IWADs.Count;
-
             // The first IWAD added is selected. Later ones start unselected.
             if (IWADs.Count == 0)
             {
@@ -855,6 +856,9 @@ namespace SinDoomLauncher
                     Path = ""
                 });
             }
+
+            // Selected only after the Add, since index Count is out of range before it.
+            settingsIWADs.SelectedIndex = IWADs.Count - 1;
         }
 
         private void settingsIWADRemove_Click(object sender, RoutedEventArgs e)
