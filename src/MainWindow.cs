@@ -820,16 +820,16 @@ namespace SinDoomLauncher
             {
                 if (settingsSourcePorts.SelectedItem.GetType() == typeof(SourcePort))
                 {
-                    System.Windows.Forms.OpenFileDialog debug = new System.Windows.Forms.OpenFileDialog();
-                    debug.Title = "Open Port";
-                    debug.Filter = "Executable|*.exe";
+                    System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog();
+                    dialog.Title = "Open Port";
+                    dialog.Filter = "Executable|*.exe";
 
-                    if (debug.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         // The file name without its extension becomes the display name, so
                         // "gzdoom.exe" shows as "gzdoom".
-                        SourcePorts[settingsSourcePorts.SelectedIndex].Name = System.IO.Path.GetFileNameWithoutExtension(debug.SafeFileName);
-                        SourcePorts[settingsSourcePorts.SelectedIndex].Path = debug.FileName;
+                        SourcePorts[settingsSourcePorts.SelectedIndex].Name = System.IO.Path.GetFileNameWithoutExtension(dialog.SafeFileName);
+                        SourcePorts[settingsSourcePorts.SelectedIndex].Path = dialog.FileName;
                     }
                 }
             }
@@ -888,14 +888,14 @@ namespace SinDoomLauncher
         {
             if (settingsIWADs.SelectedIndex != -1)
             {
-                System.Windows.Forms.OpenFileDialog debug = new System.Windows.Forms.OpenFileDialog();
-                debug.Title = "Open IWAD";
-                debug.Filter = "WAD|*.WAD";
+                System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog();
+                dialog.Title = "Open IWAD";
+                dialog.Filter = "WAD|*.WAD";
 
-                if (debug.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    IWADs[settingsIWADs.SelectedIndex].Name = System.IO.Path.GetFileNameWithoutExtension(debug.SafeFileName);
-                    IWADs[settingsIWADs.SelectedIndex].Path = debug.FileName;
+                    IWADs[settingsIWADs.SelectedIndex].Name = System.IO.Path.GetFileNameWithoutExtension(dialog.SafeFileName);
+                    IWADs[settingsIWADs.SelectedIndex].Path = dialog.FileName;
                 }
             }
         }
@@ -1053,15 +1053,15 @@ namespace SinDoomLauncher
             {
                 if (profilePWADs.SelectedItem.GetType() == typeof(PWAD))
                 {
-                    System.Windows.Forms.OpenFileDialog debug = new System.Windows.Forms.OpenFileDialog();
-                    debug.Title = "Open PWAD";
-                    debug.Filter = "PWAD|*.WAD;*.pk3;*.zip";
+                    System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog();
+                    dialog.Title = "Open PWAD";
+                    dialog.Filter = "PWAD|*.WAD;*.pk3;*.zip";
 
-                    if (debug.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         PWAD pwad = (PWAD)profilePWADs.SelectedItem;
-                        pwad.Name = System.IO.Path.GetFileNameWithoutExtension(debug.SafeFileName);
-                        pwad.Path = debug.FileName;
+                        pwad.Name = System.IO.Path.GetFileNameWithoutExtension(dialog.SafeFileName);
+                        pwad.Path = dialog.FileName;
                     }
                 }
             }
@@ -1147,14 +1147,14 @@ namespace SinDoomLauncher
             {
                 if (profileSelect.SelectedItem.GetType() == typeof(Profile))
                 {
-                    System.Windows.Forms.OpenFileDialog debug = new System.Windows.Forms.OpenFileDialog();
-                    debug.Title = "Load Config";
-                    debug.Filter = "INI|*.ini";
+                    System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog();
+                    dialog.Title = "Load Config";
+                    dialog.Filter = "INI|*.ini";
 
-                    if (debug.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         Profile profile = (Profile)profileSelect.SelectedItem;
-                        profile.Config = debug.FileName;
+                        profile.Config = dialog.FileName;
                     }
                 }
             }
@@ -1165,13 +1165,13 @@ namespace SinDoomLauncher
             {
                 if (profileSelect.SelectedItem.GetType() == typeof(Profile))
                 {
-                    var debug = new System.Windows.Forms.FolderBrowserDialog();
-                    debug.Description = "Select Save Directory";
+                    var dialog = new System.Windows.Forms.FolderBrowserDialog();
+                    dialog.Description = "Select Save Directory";
 
-                    if (debug.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         Profile profile = (Profile)profileSelect.SelectedItem;
-                        profile.SaveDirectory = debug.SelectedPath;
+                        profile.SaveDirectory = dialog.SelectedPath;
                     }
                 }
             }
@@ -1182,14 +1182,14 @@ namespace SinDoomLauncher
             {
                 if (profileSelect.SelectedItem.GetType() == typeof(Profile))
                 {
-                    System.Windows.Forms.OpenFileDialog debug = new System.Windows.Forms.OpenFileDialog();
-                    debug.Title = "Load Save File";
-                    debug.Filter = "Save Files|*.zds;*.dsg;*.esg";
+                    System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog();
+                    dialog.Title = "Load Save File";
+                    dialog.Filter = "Save Files|*.zds;*.dsg;*.esg";
 
-                    if (debug.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         Profile profile = (Profile)profileSelect.SelectedItem;
-                        profile.SaveFile = debug.FileName;
+                        profile.SaveFile = dialog.FileName;
                     }
                 }
             }
@@ -1252,17 +1252,17 @@ namespace SinDoomLauncher
             {
                 if (profileSelect.SelectedItem.GetType() == typeof(Profile))
                 {
-                    System.Windows.Forms.SaveFileDialog debug = new System.Windows.Forms.SaveFileDialog();
-                    debug.Title = "Save Batch File";
-                    debug.Filter = "Batch|*.bat";
+                    System.Windows.Forms.SaveFileDialog dialog = new System.Windows.Forms.SaveFileDialog();
+                    dialog.Title = "Save Batch File";
+                    dialog.Filter = "Batch|*.bat";
 
                     Profile profile = (Profile)profileSelect.SelectedItem;
                     // A profile without a name gives an empty suggested file name.
-                    debug.FileName = profile.Name ?? "";
+                    dialog.FileName = profile.Name ?? "";
 
-                    if (debug.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        File.WriteAllText(debug.FileName, ParseArguments(ParseMethod.All));
+                        File.WriteAllText(dialog.FileName, ParseArguments(ParseMethod.All));
                     }
                 }
             }
