@@ -519,7 +519,6 @@ namespace SinDoomLauncher
         private string ParseArguments(ParseMethod _returnType)
         {
             List<string> parameters = new List<string>();
-            string arguments = "";
 
             if(_returnType != ParseMethod.Arguments)
             {
@@ -642,14 +641,14 @@ namespace SinDoomLauncher
                         {
                             parameters.Add("+set");
                             parameters.Add("fraglimit");
-                            parameters.Add(profile.FragLimit.ToString());
+                            parameters.Add(profile.FragLimit);
                         }
 
                         if (profile.TimeLimit != "")
                         {
                             parameters.Add("+set");
                             parameters.Add("timelimit");
-                            parameters.Add(profile.TimeLimit.ToString());
+                            parameters.Add(profile.TimeLimit);
                         }
                     }
 
@@ -708,8 +707,7 @@ namespace SinDoomLauncher
                 }
             }
 
-            arguments = String.Join(" ", parameters);
-            return arguments;
+            return String.Join(" ", parameters);
         }
 
         /// <summary>
@@ -787,7 +785,6 @@ namespace SinDoomLauncher
             {
                 if (settingsSourcePorts.SelectedItem.GetType() == typeof(SourcePort))
                 {
-                    Profile profile = (Profile)profileSelect.SelectedItem;
                     SourcePort sourcePort = (SourcePort)settingsSourcePorts.SelectedItem;
 
                     // Before removing, the selection moves to the next item, or to the previous
@@ -867,8 +864,6 @@ namespace SinDoomLauncher
             {
                 if (settingsIWADs.SelectedItem.GetType() == typeof(IWAD))
                 {
-                    Profile profile = (Profile)profileSelect.SelectedItem;
-
                     IWAD iwad = (IWAD)settingsIWADs.SelectedItem;
                     if (IWADs.IndexOf(iwad) != IWADs.Count - 1)
                     {
@@ -1198,14 +1193,13 @@ namespace SinDoomLauncher
         private void profileCustomParamAdd_Click(object sender, RoutedEventArgs e)
         {
             Profile profile = (Profile)profileSelect.SelectedItem;
-            ObservableCollection<CustomParameter> customParameters = profile.CustomParameters;
             var newParameter = new CustomParameter
             {
                 Enabled = true,
                 Name = "New Parameter",
                 Parameter = ""
             };
-            customParameters.Add(newParameter);
+            profile.CustomParameters.Add(newParameter);
             profileCustomParameters.SelectedItem = newParameter;
             // Kept equal to the list size for the same reason as PWADCount.
             profile.CustomParameterCount = profile.CustomParameters.Count;
